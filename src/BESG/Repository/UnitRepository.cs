@@ -1,0 +1,65 @@
+using ZentaTia.PELLERIX.BESG.Entity;
+using Microsoft.EntityFrameworkCore;
+using System.Linq.Expressions;
+using URSA_EntityFramework.Repository;
+
+namespace ZentaTia.PELLERIX.BESG.Repository
+{
+    /// <summary>
+    /// Repository for units; reads load ConstructionItem with each unit.
+    /// </summary>
+    public class UnitRepository : DBSRepository<Guid, Unit, IGBMSBESGContext>
+    {
+        private readonly IGBMSBESGContext _dbContext;
+        private readonly DbSet<Unit> _dbSet;
+
+        public UnitRepository(IGBMSBESGContext dbContext) : base(dbContext)
+        {
+            _dbContext = dbContext;
+            _dbSet = _dbContext.Set<Unit>();
+        }
+        public override async Task<Unit> CreateAsync(Unit entity)
+        {
+            await _dbSet.AddAsync(entity);
+            await _dbContext.SaveChangesAsync();
+            return entity;
+        }
+        public override async Task<int> DeleteAsync(Unit entity)
+        {
+            _dbSet.Remove(entity);
+            return await _dbContext.SaveChangesAsync();
+        }
+        public override async Task<IEnumerable<Unit>> GetAllAsync()
+        {
+            return await _dbSet.Include(Item => Item.ConstructionItem).ToListAsync() ;
+        }
+        
+        public override async Task<Unit> GetByIdAsync(Guid id)
+        {
+            // FindAsync loads no ConstructionItem, unlike the other reads, and returns null when
+            // no row has this id.
+            return await _dbSet.FindAsync(id);
+        }
+        public override async Task<Unit> Read(Expression<Func<Unit, bool>> predicate)
+        {
+            // Runs synchronously despite the async signature; returns null when nothing matches
+            // the predicate.
+            return _dbSet.Include(Item => Item.ConstructionItem).FirstOrDefault(predicate);
+        }
+
+        public override async Task<IQueryable<Unit>> Reads(Expression<Func<Unit, bool>> predicate)
+        {
+            // Builds the query without running it, so the context must still be alive when the
+            // caller enumerates it.
+            return _dbSet.Include(Item => Item.ConstructionItem).Where(predicate);
+        }
+        public override async Task<Unit> UpdateAsync(Unit entity)
+        {
+            // Update marks the entity and its reachable related entities as modified, so all their
+            // columns are written.
+            _dbSet.Update(entity);
+            await _dbContext.SaveChangesAsync();
+            return entity;
+        }
+    }
+}
