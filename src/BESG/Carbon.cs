@@ -1,8 +1,7 @@
 namespace ZentaTia.PELLERIX.BESG;
 
 /// <summary>
-/// Carbon is not registered in IGBMSBESGContext, so it is mapped only if another context includes
-/// it.
+/// Carbon record of a work item, grouped by SystemType.
 /// </summary>
 public class Carbon
 {

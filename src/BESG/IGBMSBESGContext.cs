@@ -31,6 +31,10 @@ public class IGBMSBESGContext : DbContext
 
 	public virtual DbSet<WorkDataSource> WorkDataSource { get; set; }
 
+	public virtual DbSet<Carbon> Carbon { get; set; }
+
+	public virtual DbSet<SystemType> SystemType { get; set; }
+
 	protected override void OnModelCreating(ModelBuilder modelBuilder)
 	{
 		modelBuilder.Entity<CarbonDataSource>(entity =>

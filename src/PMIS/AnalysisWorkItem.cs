@@ -33,4 +33,12 @@ public class AnalysisWorkItem
     public Guid? WorkDataSourceId { get; set; }
 
     public virtual ICollection<WorkItemMap> WorkItemMap { get; set; } = [];
+    public virtual CarbonDataSource? CarbonDataSource { get; set; }
+    public virtual WorkDataSource? WorkDataSource { get; set; }
+    public virtual Category? Category { get; set; }
+    /// <summary>
+    /// The Unit row of UnitId; the string column Unit keeps its own name.
+    /// </summary>
+    public virtual Unit? UnitNavigation { get; set; }
+    public virtual MaterialType? MaterialType { get; set; }
 }

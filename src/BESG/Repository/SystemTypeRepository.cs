@@ -1,4 +1,3 @@
-using ZentaTia.PELLERIX.BESG.Entity;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using URSA_EntityFramework.Repository;

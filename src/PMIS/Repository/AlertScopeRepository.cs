@@ -1,4 +1,3 @@
-using ZentaTia.PELLERIX.PMIS.Model;
 using ZentaTia.PELLERIX.PMIS.Repository;
 using Microsoft.EntityFrameworkCore;
 using System;

@@ -60,7 +60,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
                 .Include(Item=>Item.CarbonDataSource)
                 .Include(Item => Item.WorkDataSource)
                 .Include(Item => Item.Category)
-                .Include(Item => Item.Unit)
+                .Include(Item => Item.UnitNavigation)
                 .Include(Item => Item.MaterialType)
                 .ToListAsync();
         }
@@ -134,7 +134,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             .Include(Item => Item.CarbonDataSource)
                 .Include(Item => Item.WorkDataSource)
                 .Include(Item => Item.Category)
-                .Include(Item => Item.Unit)
+                .Include(Item => Item.UnitNavigation)
                 .Include(Item => Item.MaterialType)
                 .AnyAsync(predicate);
 
@@ -146,7 +146,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             .Include(Item => Item.CarbonDataSource)
                 .Include(Item => Item.WorkDataSource)
                 .Include(Item => Item.Category)
-                .Include(Item => Item.Unit)
+                .Include(Item => Item.UnitNavigation)
                 .Include(Item => Item.MaterialType)
                 .FirstOrDefault(predicate);
 
@@ -159,7 +159,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
                 .Include(Item => Item.CarbonDataSource)
                 .Include(Item => Item.WorkDataSource)
                 .Include(Item => Item.Category)
-                .Include(Item => Item.Unit)
+                .Include(Item => Item.UnitNavigation)
                 .Include(Item => Item.MaterialType)
                 .Where(predicate)));
     }

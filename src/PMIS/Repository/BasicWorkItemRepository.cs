@@ -1,4 +1,3 @@
-using ZentaTia.PELLERIX.PMIS.Model;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

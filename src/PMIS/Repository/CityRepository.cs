@@ -1,5 +1,3 @@
-using ZentaTia.PELLERIX.PMIS.Entitys;
-using ZentaTia.PELLERIX.PMIS.Repository.Context;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using URSA_EntityFramework.Repository;

@@ -1,4 +1,3 @@
-using ZentaTia.PELLERIX.Repository;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using URSA_EntityFramework.Repository;

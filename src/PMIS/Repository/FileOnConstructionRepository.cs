@@ -1,5 +1,3 @@
-using ZentaTia.PELLERIX.Repository;
-using ZentaTia.PELLERIX.Repository.PMIS;
 using Microsoft.EntityFrameworkCore;
 using System.Collections.Generic;
 using System.Linq;

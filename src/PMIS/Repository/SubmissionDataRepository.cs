@@ -5,7 +5,6 @@ using Microsoft.EntityFrameworkCore.ChangeTracking;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using URSA_EntityFramework.Repository;
-using URSA_EntityFramework.Repository.Simple;
 
 namespace ZentaTia.PELLERIX.PMIS.Repository;
 

@@ -2,7 +2,6 @@ using ZentaTia.PELLERIX.PMIS.Repository;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
-using URSA_EntityFramework.IRepository;
 using URSA_EntityFramework.Repository;
 
 namespace ZentaTia.PELLERIX.PMIS.Repository;
