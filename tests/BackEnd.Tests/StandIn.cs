@@ -44,11 +44,11 @@ namespace BackEnd.Tests
             dynamic Fresh() => repositoryOf(NewContext());
             var repository = Fresh();
             TEntity row = await repository.CreateAsync(make());
-            var match = Match(row);
+            var (match, id) = KeyOf(row);
             children?.Invoke(row);
             Db.SaveChanges();
 
-            Assert.NotNull(await Fresh().GetByIdAsync((dynamic)Key(row).Value!));
+            Assert.NotNull(await Fresh().GetByIdAsync((dynamic)id));
             loaded(await Fresh().Read(match));
             loaded(Assert.Single((IQueryable<TEntity>)await Fresh().Reads(match)));
             var all = Assert.Single(((IEnumerable<TEntity>)await Fresh().GetAllAsync()).AsQueryable().Where(match));
@@ -63,26 +63,19 @@ namespace BackEnd.Tests
             Assert.True(await repository.UpdateBatchAsync(more));
             Assert.Equal(1, await repository.DeleteAsync(more[0]));
             Assert.True(await repository.DeleteBatchAsync(more.Skip(1)));
-            Assert.False(await Fresh().IsExist(Match(more[1])));
+            Assert.False(await Fresh().IsExist(KeyOf(more[1]).Match));
         }
 
         /// <summary>
-        /// The row's key, which must be set by the save.
+        /// The row's key, which the save must have set, and a predicate that matches it.
         /// </summary>
-        private ConstantExpression Key(object row)
+        private (Expression<Func<TEntity, bool>> Match, object Id) KeyOf<TEntity>(TEntity row) where TEntity : class
         {
-            var key = Db.Model.FindEntityType(row.GetType())!.FindPrimaryKey()!.Properties.Single();
-            var value = key.PropertyInfo!.GetValue(row);
-            Assert.NotEqual(Activator.CreateInstance(key.ClrType), value);
-            return Expression.Constant(value, key.ClrType);
-        }
-
-        private Expression<Func<TEntity, bool>> Match<TEntity>(TEntity row) where TEntity : class
-        {
-            var key = Key(row);
-            var name = Db.Model.FindEntityType(typeof(TEntity))!.FindPrimaryKey()!.Properties.Single().Name;
+            var key = Db.Model.FindEntityType(typeof(TEntity))!.FindPrimaryKey()!.Properties.Single();
+            var id = key.PropertyInfo!.GetValue(row)!;
+            Assert.NotEqual(Activator.CreateInstance(key.ClrType), id);
             var e = Expression.Parameter(typeof(TEntity));
-            return Expression.Lambda<Func<TEntity, bool>>(Expression.Equal(Expression.Property(e, name), key), e);
+            return (Expression.Lambda<Func<TEntity, bool>>(Expression.Equal(Expression.Property(e, key.Name), Expression.Constant(id)), e), id);
         }
     }
 }
