@@ -33,6 +33,7 @@ public class AnalysisWorkItem
     public Guid? WorkDataSourceId { get; set; }
 
     public virtual ICollection<WorkItemMap> WorkItemMap { get; set; } = [];
+
     public virtual CarbonDataSource? CarbonDataSource { get; set; }
     public virtual WorkDataSource? WorkDataSource { get; set; }
     public virtual Category? Category { get; set; }
