@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using URSA_EntityFramework.Repository;
 using ZentaTia.PELLERIX.PMIS;
 using ZentaTia.PELLERIX.PMIS.Repository;
 using ZentaTia.PELLERIX.PMIS.Services;
@@ -126,6 +127,11 @@ namespace BackEnd.Tests
             await Surface(db => new CalendarRepository(db), () => new Calendar { ProjectId = project.ProjectId, Color = "red", Title = "pour" },
                 c => { Assert.NotNull(c.Project); Assert.Single(c.Notify); Assert.Single(c.CalendarUser); },
                 c => Db.AddRange(new Notify { CalendarId = c.CalendarId }, new CalendarUser { CalendarId = c.CalendarId }), getAllLoads: false);
+
+            // A caller that holds it as its base repository gets the same loaded read.
+            var calendar = NewCalendar();
+            DBSRepository<Guid, Calendar, IGBMSPMISContext> repository = new CalendarRepository(NewContext());
+            Assert.Single((await repository.Read(c => c.CalendarId == calendar.CalendarId)).CalendarUser);
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             _dbSet = _dbContext.Set<Calendar>();
         }
 
-        public virtual async Task<Calendar> CreateAsync(Calendar entity)
+        public override async Task<Calendar> CreateAsync(Calendar entity)
         {
             await _dbSet.AddAsync(entity);
             // Commits all pending changes in the shared context, not just this calendar.
@@ -31,14 +31,14 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             return entity;
         }
 
-        public virtual async Task<int> DeleteAsync(Calendar entity)
+        public override async Task<int> DeleteAsync(Calendar entity)
         {
             _dbSet.Remove(entity);
             // The affected-row count includes rows removed by cascades or other pending changes.
             return await _dbContext.SaveChangesAsync();
         }
 
-        public virtual async Task<Calendar> UpdateAsync(Calendar entity)
+        public override async Task<Calendar> UpdateAsync(Calendar entity)
         {
             // Writes every column. Attached CalendarUser or Notify objects are marked in the graph
             // too.
@@ -47,19 +47,19 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             return entity;
         }
 
-        public virtual async Task<IEnumerable<Calendar>> GetAllAsync()
+        public override async Task<IEnumerable<Calendar>> GetAllAsync()
         {
             // Returns calendars without related records, so navigation properties stay unloaded.
             return await _dbSet.ToListAsync();
         }
 
-        public virtual async Task<Calendar> GetByIdAsync(Guid id)
+        public override async Task<Calendar> GetByIdAsync(Guid id)
         {
             // Resolves from the tracker first, otherwise from the database. No includes are
             // applied and the result is null if absent.
             return await _dbSet.FindAsync(id);
         }
-        public virtual async Task<bool> CreateBatchAsync(IEnumerable<Calendar> entity)
+        public override async Task<bool> CreateBatchAsync(IEnumerable<Calendar> entity)
         {
             try
             {
@@ -71,47 +71,50 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
 
-        public virtual async Task<bool> UpdateBatchAsync(IEnumerable<Calendar> entity)
+        public override async Task<bool> UpdateBatchAsync(IEnumerable<Calendar> entity)
         {
             try
             {
-                // All entities are marked fully modified. On failure they remain marked in the
-                // context.
+                // All entities are marked fully modified. On failure the context's tracked changes
+                // are cleared.
                 _dbSet.UpdateRange(entity);
                 await _dbContext.SaveChangesAsync();
                 return true;
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
 
-        public virtual async Task<bool> DeleteBatchAsync(IEnumerable<Calendar> entity)
+        public override async Task<bool> DeleteBatchAsync(IEnumerable<Calendar> entity)
         {
             try
             {
-                // Entities stay marked Deleted if the save throws and false is returned.
+                // If the save throws, the context's tracked changes are cleared and false is returned.
                 _dbSet.RemoveRange(entity);
                 await _dbContext.SaveChangesAsync();
                 return true;
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
-        public virtual async Task<bool> IsExist(System.Linq.Expressions.Expression<Func<Calendar, bool>> predicate)
+        public override async Task<bool> IsExist(System.Linq.Expressions.Expression<Func<Calendar, bool>> predicate)
         {
             return await _dbSet.Include(a => a.Project)
                                 .Include(a => a.Notify)
                                 .Include(a => a.CalendarUser).AnyAsync(predicate);
         }
-        public virtual async Task<Calendar> Read(System.Linq.Expressions.Expression<Func<Calendar, bool>> predicate)
+        public override async Task<Calendar> Read(System.Linq.Expressions.Expression<Func<Calendar, bool>> predicate)
         {
             // FirstOrDefault executes synchronously with all three includes. The result is null
             // when unmatched.
@@ -120,7 +123,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
                                 .Include(a => a.CalendarUser).FirstOrDefault(predicate);
         }
 
-        public virtual async Task<IQueryable<Calendar>> Reads(System.Linq.Expressions.Expression<Func<Calendar, bool>> predicate)
+        public override async Task<IQueryable<Calendar>> Reads(System.Linq.Expressions.Expression<Func<Calendar, bool>> predicate)
         {
             // The returned query is deferred and needs the context alive when enumerated.
             return _dbSet.Include(a => a.Project)
