@@ -36,7 +36,8 @@ namespace BackEnd.Tests
         /// Runs a repository's whole surface as a caller does, on the repository's own type:
         /// CreateAsync of make(), then children adds the rows under it; GetByIdAsync, Read, Reads,
         /// GetAllAsync and IsExist each from a fresh context, where loaded checks the navigations
-        /// that the read loads; UpdateAsync of the row read; the three batch calls and DeleteAsync.
+        /// that the read loads; UpdateAsync of the row read; the three batch calls and DeleteAsync;
+        /// then a failing call of each batch, after which the repository still saves.
         /// </summary>
         protected async Task Surface<TEntity>(Func<TContext, object> repositoryOf, Func<TEntity> make,
             Action<TEntity> loaded, Action<TEntity>? children = null, bool getAllLoads = true) where TEntity : class
@@ -64,6 +65,13 @@ namespace BackEnd.Tests
             Assert.Equal(1, await repository.DeleteAsync(more[0]));
             Assert.True(await repository.DeleteBatchAsync(more.Skip(1)));
             Assert.False(await Fresh().IsExist(KeyOf(more[1]).Match));
+
+            // Each failed batch leaves nothing behind for the next save on the same context.
+            foreach (var failing in new Func<Task<bool>>[] { () => repository.UpdateBatchAsync(more.Skip(1)), () => repository.DeleteBatchAsync(more.Skip(1)), () => repository.CreateBatchAsync(new[] { row }) })
+            {
+                Assert.False(await failing());
+                Assert.True(await repository.CreateBatchAsync(new[] { make() }));
+            }
         }
 
         /// <summary>

@@ -74,8 +74,9 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
-                // On failure the added entities stay tracked in the context. A later save on the
-                // same context will try them again.
+                // On failure the context's tracked changes are cleared, so a later save on the
+                // same context does not try them again.
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -90,6 +91,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -104,6 +106,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

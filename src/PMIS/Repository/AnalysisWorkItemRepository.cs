@@ -76,7 +76,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
 
         /// <summary>
         /// Any failure, including a constraint violation, is swallowed and reported only as false;
-        /// entities already added stay tracked in the context afterwards.
+        /// the context's tracked changes are cleared afterwards.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<AnalysisWorkItem> entity)
         {
@@ -88,6 +88,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -106,6 +107,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -123,6 +125,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -71,6 +71,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -87,6 +88,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -95,13 +97,14 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         {
             try
             {
-                // Removed entities stay marked Deleted if the save fails and false is returned.
+                // If the save fails, the context's tracked changes are cleared and false is returned.
                 _dbSet.RemoveRange(entity);
                 await _dbContext.SaveChangesAsync();
                 return true;
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

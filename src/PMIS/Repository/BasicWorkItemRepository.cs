@@ -63,13 +63,14 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             try
             {
                 // The batch is atomic within one save. Any exception becomes false and the
-                // entities remain tracked.
+                // context's tracked changes are cleared.
                 await _dbSet.AddRangeAsync(entity);
                 await _dbContext.SaveChangesAsync();
                 return true;
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -85,6 +86,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -100,6 +102,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -76,12 +76,13 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
 
         /// <summary>
-        /// Failures are collapsed to false, and the entities remain tracked as modified.
+        /// Failures are collapsed to false, and the context's tracked changes are cleared.
         /// </summary>
         public override async Task<bool> UpdateBatchAsync(IEnumerable<CarbonDataSource> entity)
         {
@@ -93,6 +94,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -110,6 +112,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -59,7 +59,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         public override async Task<bool> CreateBatchAsync(IEnumerable<Category> entity)
         {
             // Any failure, including an empty-key or constraint error, is swallowed and reported
-            // only as false; the entities stay tracked in their failed state.
+            // only as false; the context's tracked changes are then cleared.
             try
             {
                 await _dbSet.AddRangeAsync(entity);
@@ -68,6 +68,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -82,6 +83,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -96,6 +98,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

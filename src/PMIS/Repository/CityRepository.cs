@@ -68,6 +68,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -82,6 +83,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -96,6 +98,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -70,6 +70,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -86,6 +87,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -100,6 +102,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

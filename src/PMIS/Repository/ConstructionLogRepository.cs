@@ -73,13 +73,14 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             try
             {
                 // One save for the whole batch; an exception is swallowed and reported only as
-                // false, leaving the entities tracked.
+                // false, and the context's tracked changes are cleared.
                 await _dbSet.AddRangeAsync(entity);
                 await _dbContext.SaveChangesAsync();
                 return true;
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -94,6 +95,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -108,6 +110,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -59,8 +59,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         }
 
         /// <summary>
-        /// Any failure is swallowed and reported as false; entities added before the failure stay
-        /// tracked in the context.
+        /// Any failure is swallowed and reported as false; the context's tracked changes are then
+        /// cleared.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<EvaluationCriteria> entity)
         {
@@ -72,6 +72,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -86,6 +87,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -100,6 +102,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

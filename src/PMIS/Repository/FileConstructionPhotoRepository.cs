@@ -56,7 +56,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             return await _dbSet.FindAsync(id);
         }
         /// <summary>
-        /// Returns false instead of throwing on any error, and leaves the failed entities tracked.
+        /// Returns false instead of throwing on any error, and clears the context's tracked changes.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<FileConstructionPhoto> entity)
         {
@@ -68,6 +68,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -82,6 +83,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -96,6 +98,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

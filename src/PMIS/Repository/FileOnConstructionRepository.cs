@@ -57,8 +57,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         }
 
         /// <summary>
-        /// On failure returns false; added entities remain tracked and would be retried on the next
-        /// save.
+        /// On failure returns false and clears the context's tracked changes, so the next save does
+        /// not retry them.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<FileOnConstruction> entity)
         {
@@ -70,6 +70,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -84,6 +85,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -98,6 +100,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

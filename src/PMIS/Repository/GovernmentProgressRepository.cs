@@ -58,13 +58,14 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         {
             try
             {
-                // Any exception yields false and the added entries stay tracked.
+                // Any exception yields false and clears the context's tracked changes.
                 await _dbSet.AddRangeAsync(entity);
                 await _dbContext.SaveChangesAsync();
                 return true;
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -79,6 +80,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -93,6 +95,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

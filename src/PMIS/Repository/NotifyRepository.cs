@@ -62,8 +62,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         }
 
         /// <summary>
-        /// Returns false instead of throwing on any failure; the added entities stay tracked in the
-        /// context after a failed save.
+        /// Returns false instead of throwing on any failure; the context's tracked changes are
+        /// cleared after a failed save.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<Notify> entity)
         {
@@ -75,6 +75,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -89,6 +90,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -103,6 +105,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

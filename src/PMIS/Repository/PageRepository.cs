@@ -71,6 +71,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -88,6 +89,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -102,6 +104,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -60,8 +60,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         }
 
         /// <summary>
-        /// On failure the method returns false and the entities remain tracked, so a later save on
-        /// the same context will try them again.
+        /// On failure the method returns false and clears the context's tracked changes, so a later
+        /// save on the same context does not try them again.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<PrivateProgress> entity)
         {
@@ -73,6 +73,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -89,6 +90,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -107,6 +109,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

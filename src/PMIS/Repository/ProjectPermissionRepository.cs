@@ -74,6 +74,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -92,6 +93,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -110,6 +112,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch (Exception ex)
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -85,8 +85,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
 
 
         /// <summary>
-        /// Any exception is reported only as false. Rows added before the failure stay tracked in
-        /// the context.
+        /// Any exception is reported only as false, and the context's tracked changes are then
+        /// cleared.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<Project> entity)
         {
@@ -98,13 +98,14 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
 
         /// <summary>
-        /// A failed save leaves the entities tracked as modified, so a later save on this context
-        /// retries them.
+        /// A failed save clears the context's tracked changes, so a later save on this context does
+        /// not retry them.
         /// </summary>
         public override async Task<bool> UpdateBatchAsync(IEnumerable<Project> entity)
         {
@@ -116,6 +117,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -130,6 +132,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -77,7 +77,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
 
 
         /// <summary>
-        /// Failures show only as false. Entities added before the failure stay tracked.
+        /// Failures show only as false, and clear the context's tracked changes.
         /// </summary>
         public override async Task<bool> CreateBatchAsync(IEnumerable<ProjectRole> entity)
         {
@@ -89,6 +89,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -103,6 +104,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -117,6 +119,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

@@ -80,7 +80,7 @@ public class ProjectRoleUserRepository : DBSRepository<Guid, ProjectRoleUser, IG
 
     /// <summary>
     /// One save for the whole range, so either all rows are added or none; any failure, including
-    /// an empty or invalid input, is reported only as false and the added entries stay tracked.
+    /// an empty or invalid input, is reported only as false and clears the context's tracked changes.
     /// </summary>
     public override async Task<bool> CreateBatchAsync(IEnumerable<ProjectRoleUser> entity)
     {
@@ -92,6 +92,7 @@ public class ProjectRoleUserRepository : DBSRepository<Guid, ProjectRoleUser, IG
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -110,6 +111,7 @@ public class ProjectRoleUserRepository : DBSRepository<Guid, ProjectRoleUser, IG
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -124,6 +126,7 @@ public class ProjectRoleUserRepository : DBSRepository<Guid, ProjectRoleUser, IG
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

@@ -69,8 +69,8 @@ public class SubmissionDataRepository : DBSRepository<Guid, SubmissionData, IGBM
     }
 
     /// <summary>
-    /// Adds all items in one save; any exception turns into false and leaves the entries tracked
-    /// for the next save.
+    /// Adds all items in one save; any exception turns into false and clears the context's tracked
+    /// changes.
     /// </summary>
     public override async Task<bool> CreateBatchAsync(IEnumerable<SubmissionData> entity)
     {
@@ -82,6 +82,7 @@ public class SubmissionDataRepository : DBSRepository<Guid, SubmissionData, IGBM
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -96,6 +97,7 @@ public class SubmissionDataRepository : DBSRepository<Guid, SubmissionData, IGBM
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -110,6 +112,7 @@ public class SubmissionDataRepository : DBSRepository<Guid, SubmissionData, IGBM
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

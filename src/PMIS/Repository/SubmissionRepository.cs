@@ -69,8 +69,8 @@ public class SubmissionRepository : DBSRepository<Guid, Submission, IGBMSPMISCon
     }
 
     /// <summary>
-    /// Whole range saved at once; failures return false instead of throwing, and the added entries
-    /// remain in the context.
+    /// Whole range saved at once; failures return false instead of throwing, and clear the
+    /// context's tracked changes.
     /// </summary>
     public override async Task<bool> CreateBatchAsync(IEnumerable<Submission> entity)
     {
@@ -82,6 +82,7 @@ public class SubmissionRepository : DBSRepository<Guid, Submission, IGBMSPMISCon
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -100,6 +101,7 @@ public class SubmissionRepository : DBSRepository<Guid, Submission, IGBMSPMISCon
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -118,6 +120,7 @@ public class SubmissionRepository : DBSRepository<Guid, Submission, IGBMSPMISCon
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

@@ -74,6 +74,7 @@ public class SubmissionWorkItemRepository : DBSRepository<Guid, SubmissionWorkIt
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -88,6 +89,7 @@ public class SubmissionWorkItemRepository : DBSRepository<Guid, SubmissionWorkIt
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -102,6 +104,7 @@ public class SubmissionWorkItemRepository : DBSRepository<Guid, SubmissionWorkIt
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

@@ -69,6 +69,7 @@ public class TenderBudgetRepository : DBSRepository<Guid, TenderBudget, IGBMSPMI
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -85,6 +86,7 @@ public class TenderBudgetRepository : DBSRepository<Guid, TenderBudget, IGBMSPMI
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -99,6 +101,7 @@ public class TenderBudgetRepository : DBSRepository<Guid, TenderBudget, IGBMSPMI
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

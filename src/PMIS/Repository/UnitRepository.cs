@@ -54,8 +54,8 @@ public class UnitRepository : DBSRepository<Guid, Unit, IGBMSPMISContext>
 
     public override async Task<bool> CreateBatchAsync(IEnumerable<Unit> entity)
     {
-        // Errors from add or save become false; entities already added stay tracked in the
-        // context.
+        // Errors from add or save become false; the context's tracked changes are then
+        // cleared.
         try
         {
             await _dbSet.AddRangeAsync(entity);
@@ -64,6 +64,7 @@ public class UnitRepository : DBSRepository<Guid, Unit, IGBMSPMISContext>
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -78,6 +79,7 @@ public class UnitRepository : DBSRepository<Guid, Unit, IGBMSPMISContext>
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -92,6 +94,7 @@ public class UnitRepository : DBSRepository<Guid, Unit, IGBMSPMISContext>
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

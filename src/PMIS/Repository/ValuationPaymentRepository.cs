@@ -71,6 +71,7 @@ public class ValuationPaymentRepository : DBSRepository<Guid, ValuationPayment, 
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -86,6 +87,7 @@ public class ValuationPaymentRepository : DBSRepository<Guid, ValuationPayment, 
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -102,6 +104,7 @@ public class ValuationPaymentRepository : DBSRepository<Guid, ValuationPayment, 
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

@@ -73,12 +73,13 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
 
         /// <summary>
-        /// Failures report false, and entities remain tracked as modified.
+        /// Failures report false, and the context's tracked changes are cleared.
         /// </summary>
         public override async Task<bool> UpdateBatchAsync(IEnumerable<WorkDataSource> entity)
         {
@@ -90,6 +91,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
@@ -107,6 +109,7 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }

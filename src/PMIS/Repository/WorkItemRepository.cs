@@ -68,6 +68,7 @@ public class WorkItemRepository : DBSRepository<Guid, WorkItem, IGBMSPMISContext
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -83,6 +84,7 @@ public class WorkItemRepository : DBSRepository<Guid, WorkItem, IGBMSPMISContext
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }
@@ -97,6 +99,7 @@ public class WorkItemRepository : DBSRepository<Guid, WorkItem, IGBMSPMISContext
         }
         catch
         {
+            _dbContext.ChangeTracker.Clear();
             return false;
         }
     }

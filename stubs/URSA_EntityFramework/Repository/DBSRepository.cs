@@ -58,7 +58,8 @@ namespace URSA_EntityFramework.Repository
         public virtual Task<IQueryable<TEntity>> Reads(Expression<Func<TEntity, bool>> predicate) => Task.FromResult(_dbSet.Where(predicate));
 
         /// <summary>
-        /// Marks the batch and saves it in one call; any failure answers false.
+        /// Marks the batch and saves it in one call; any failure answers false, and the context then
+        /// tracks nothing, so the failed batch is not saved again by a later call.
         /// </summary>
         private async Task<bool> SaveBatchAsync(Action mark)
         {
@@ -70,6 +71,7 @@ namespace URSA_EntityFramework.Repository
             }
             catch
             {
+                _dbContext.ChangeTracker.Clear();
                 return false;
             }
         }
