@@ -1,3 +1,10 @@
+using Microsoft.AspNetCore.Identity;
+using Microsoft.AspNetCore.Identity.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
 using ZentaTia.PELLERIX.Auth.DBs;
 using ZentaTia.PELLERIX.PMIS.Auth;
 using ZentaTia.PELLERIX.Auth.Repository;
@@ -22,13 +29,31 @@ namespace BackEnd.Tests
     public class IdentityContextTests : StandIn<ApplicationDbContext>
     {
         [Fact]
-        public void SeedsRolesAndAdmin()
+        public async Task SeedsRolesAndAdmin()
         {
             Assert.Equal(new[] { "Admin", "Manager", "User" }, Db.Roles.Select(r => r.Name).OrderBy(n => n).ToArray());
             var admin = Db.Users.Single(u => u.UserName == "admin");
             var roleId = Db.UserRoles.Single(ur => ur.UserId == admin.Id).RoleId;
             Assert.Equal("Admin", Db.Roles.Single(r => r.Id == roleId).Name);
             Assert.Empty(Db.Token);
+
+            // Identity looks the seed up by its normalized name and email.
+            var users = new UserManager<ApplicationUser>(new UserStore<ApplicationUser>(Db), null!, null!, null!, null!, new UpperInvariantLookupNormalizer(), null!, null!, null!);
+            Assert.True(await users.IsInRoleAsync((await users.FindByNameAsync("admin"))!, "Admin"));
+            Assert.NotNull(await users.FindByEmailAsync("admin@mail.example"));
+        }
+
+        [Fact]
+        public void SeedKeepsItsRowsAcrossModelBuilds()
+        {
+            IRelationalModel Build()
+            {
+                using var db = new ApplicationDbContext(new DbContextOptionsBuilder<ApplicationDbContext>().UseSqlite("Data Source=:memory:").EnableServiceProviderCaching(false).Options);
+                return db.GetService<IDesignTimeModel>().Model.GetRelationalModel();
+            }
+
+            var migration = Db.GetService<IMigrationsModelDiffer>().GetDifferences(Build(), Build());
+            Assert.DoesNotContain(migration, o => o is InsertDataOperation or DeleteDataOperation);
         }
     }
 

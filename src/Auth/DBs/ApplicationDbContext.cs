@@ -28,18 +28,18 @@ public class ApplicationDbContext : IdentityDbContext<ApplicationUser>
 
     private static void SeedRoles(ModelBuilder builder)
     {
-        // ID無法固定，因為角色id與UserRole id Foreign key關聯，無法設置自動增長
+        // ID須固定，因為角色id與UserRole id Foreign key關聯，每次建立模型都須相同
         // 它是唯一的字串值
-        var adminId = Guid.NewGuid().ToString();
-        var managerId = Guid.NewGuid().ToString();
-        var userId = Guid.NewGuid().ToString();
-        var superAdminId = Guid.NewGuid().ToString();
+        var adminId = "efe4e3bd-ae44-47cf-93b4-a64f3c7c6c68";
+        var managerId = "3e625794-3347-4f69-b782-7e0ad70874f3";
+        var userId = "c45da3b6-71a7-4f76-84e0-f11d6ceca733";
+        var superAdminId = "4c41cd24-cf7f-4735-bd75-9836779d8dfb";
 
         // Seeds three roles. Only the Admin role is given to the seeded user.
         builder.Entity<IdentityRole>().HasData(
-            new IdentityRole() { Name = "Admin", ConcurrencyStamp = "1", NormalizedName = "Admin", Id = adminId },
-            new IdentityRole() { Name = "Manager", ConcurrencyStamp = "2", NormalizedName = "Manager", Id = managerId },
-            new IdentityRole() { Name = "User", ConcurrencyStamp = "3", NormalizedName = "User", Id = userId }
+            new IdentityRole() { Name = "Admin", ConcurrencyStamp = "1", NormalizedName = "ADMIN", Id = adminId },
+            new IdentityRole() { Name = "Manager", ConcurrencyStamp = "2", NormalizedName = "MANAGER", Id = managerId },
+            new IdentityRole() { Name = "User", ConcurrencyStamp = "3", NormalizedName = "USER", Id = userId }
         );
 
         var hasher = new PasswordHasher<IdentityUser>();
@@ -49,12 +49,13 @@ public class ApplicationDbContext : IdentityDbContext<ApplicationUser>
         {
             Id = superAdminId,
             UserName = "admin",
-            NormalizedUserName = "admin",
+            NormalizedUserName = "ADMIN",
             Email = "admin@mail.example",
-            NormalizedEmail = "admin@mail.example",
+            NormalizedEmail = "ADMIN@MAIL.EXAMPLE",
             EmailConfirmed = false,
             PasswordHash = hasher.HashPassword(null!, "<ADMIN_PASSWORD>"),
             SecurityStamp = string.Empty,
+            ConcurrencyStamp = "4",
         });
 
         // Links the seeded user to the Admin role. It must use the same id variables as the role
