@@ -158,12 +158,12 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         /// and only while this context is alive.
         /// </summary>
         public override async Task<IQueryable<AnalysisWorkItem>> Reads(System.Linq.Expressions.Expression<Func<AnalysisWorkItem, bool>> predicate)
-            => (await Task.FromResult(_dbSet
+            => _dbSet
                 .Include(Item => Item.CarbonDataSource)
                 .Include(Item => Item.WorkDataSource)
                 .Include(Item => Item.Category)
                 .Include(Item => Item.UnitNavigation)
                 .Include(Item => Item.MaterialType)
-                .Where(predicate)));
+                .Where(predicate);
     }
 }

@@ -128,6 +128,6 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         /// The query is deferred and tied to this context's lifetime.
         /// </summary>
         public override async Task<IQueryable<CarbonDataSource>> Reads(System.Linq.Expressions.Expression<Func<CarbonDataSource, bool>> predicate)
-            => (await Task.FromResult(_dbSet.Where(predicate)));
+            => _dbSet.Where(predicate);
     }
 }

@@ -52,9 +52,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
 
         public override async Task<IEnumerable<ConstructionMachine>> GetAllAsync()
         {
-            var res = await _dbSet.Include(t => t.MachineType)
+            return await _dbSet.Include(t => t.MachineType)
                 .ToListAsync();
-            return res;
         }
 
         /// <summary>

@@ -50,9 +50,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
 
         public override async Task<IEnumerable<ConstructionMaterial>> GetAllAsync()
         {
-            var res = await _dbSet.Include(t => t.Submission)
+            return await _dbSet.Include(t => t.Submission)
                 .ToListAsync();
-            return res;
         }
 
         /// <summary>

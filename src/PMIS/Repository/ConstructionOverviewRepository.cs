@@ -55,9 +55,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         /// </summary>
         public override async Task<IEnumerable<ConstructionOverview>> GetAllAsync()
         {
-            var res = await _dbSet.Include(t => t.ConstructionLog).Include(t => t.WorkItem)
+            return await _dbSet.Include(t => t.ConstructionLog).Include(t => t.WorkItem)
                 .ToListAsync();
-            return res;
         }
 
         /// <summary>

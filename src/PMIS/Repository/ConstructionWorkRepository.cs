@@ -54,9 +54,8 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         {
             // ThenInclude hangs City off Area; moving it after the Project include would apply it
             // to Project instead.
-            var res = await _dbSet.Include(Item => Item.Project).Include(a=>a.Area).ThenInclude(a=>a.City)
+            return await _dbSet.Include(Item => Item.Project).Include(a=>a.Area).ThenInclude(a=>a.City)
                 .ToListAsync();
-            return res;
         }
 
         /// <summary>

@@ -50,10 +50,9 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
 
         public override async Task<IEnumerable<ContactInfo>> GetAllAsync()
         {
-            var res = await _dbSet.Include(Item => Item.Project)
+            return await _dbSet.Include(Item => Item.Project)
                 
                 .ToListAsync();
-            return res;
         }
 
         /// <summary>

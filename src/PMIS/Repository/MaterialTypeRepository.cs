@@ -127,6 +127,6 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         /// Deferred query; it must be enumerated before the context is disposed.
         /// </summary>
         public override async Task<IQueryable<MaterialType>> Reads(System.Linq.Expressions.Expression<Func<MaterialType, bool>> predicate)
-            => (await Task.FromResult(_dbSet.Where(predicate)));
+            => _dbSet.Where(predicate);
     }
 }

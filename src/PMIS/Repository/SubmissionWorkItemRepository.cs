@@ -46,11 +46,10 @@ public class SubmissionWorkItemRepository : DBSRepository<Guid, SubmissionWorkIt
     /// </summary>
     public override async Task<IEnumerable<SubmissionWorkItem>> GetAllAsync()
     {
-        var infoList = await _dbSet
+        return await _dbSet
             .Include(Item=>Item.Submission)
             .Include(Item=>Item.WorkItem)
             .ToListAsync();
-        return infoList;
     }
 
     /// <summary>

@@ -43,10 +43,9 @@ public class TenderBudgetRepository : DBSRepository<Guid, TenderBudget, IGBMSPMI
     /// </summary>
     public override async Task<IEnumerable<TenderBudget>> GetAllAsync()
     {
-        var infoList = await _dbSet
+        return await _dbSet
             .Include(Item => Item.Project)
             .ToListAsync();
-        return infoList;
     }
 
     /// <summary>

@@ -42,9 +42,8 @@ public class UnitRepository : DBSRepository<Guid, Unit, IGBMSPMISContext>
     }
     public override async Task<IEnumerable<Unit>> GetAllAsync()
     {
-        var infoList = await _dbSet
+        return await _dbSet
             .ToListAsync();
-        return infoList;
     }
 
     public override async Task<Unit> GetByIdAsync(Guid id)

@@ -44,11 +44,10 @@ public class ValuationPaymentRepository : DBSRepository<Guid, ValuationPayment, 
     /// </summary>
     public override async Task<IEnumerable<ValuationPayment>> GetAllAsync()
     {
-        var infoList = await _dbSet
+        return await _dbSet
             .Include(t => t.ValuationItem)
             .ThenInclude(t => t.WorkItem)
             .ToListAsync();
-        return infoList;
     }
 
     /// <summary>

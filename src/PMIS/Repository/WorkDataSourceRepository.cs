@@ -125,6 +125,6 @@ namespace ZentaTia.PELLERIX.PMIS.Repository
         /// Deferred query valid only while this context lives.
         /// </summary>
         public override async Task<IQueryable<WorkDataSource>> Reads(System.Linq.Expressions.Expression<Func<WorkDataSource, bool>> predicate)
-            => (await Task.FromResult(_dbSet.Where(predicate)));
+            => _dbSet.Where(predicate);
     }
 }

@@ -43,10 +43,9 @@ public class WorkItemRepository : DBSRepository<Guid, WorkItem, IGBMSPMISContext
     /// </summary>
     public override async Task<IEnumerable<WorkItem>> GetAllAsync()
     {
-        var infoList = await _dbSet
+        return await _dbSet
             .Include(Item=>Item.Project)
             .ToListAsync();
-        return infoList;
     }
 
     /// <summary>
