@@ -17,20 +17,20 @@ namespace ZentaTia.PELLERIX.PMIS.Services
         {
             var thisLayerTrees = new List<FileTree<TEntity>>();
 
-            foreach (var gThisLayerDataItems in thisLayerNodes)
+            foreach (var thisLayerNode in thisLayerNodes)
             {
-                var thisLayerTreeNodes = new FileTree<TEntity>();
-                thisLayerTreeNodes.Data = gThisLayerDataItems;
+                var thisLayerTree = new FileTree<TEntity>();
+                thisLayerTree.Data = thisLayerNode;
 
-                var gSubsetThisLayerTreeNodes = allNodes.Where(t => t.ParentId == gThisLayerDataItems.Id).ToList();
-                var gChildren = GetRecursion(gSubsetThisLayerTreeNodes, allNodes);
+                var childNodes = allNodes.Where(t => t.ParentId == thisLayerNode.Id).ToList();
+                var children = GetRecursion(childNodes, allNodes);
 
                 // The recursive call always returns a list, so this null guard never replaces a
                 // result.
-                thisLayerTreeNodes.Children = gChildren == null
+                thisLayerTree.Children = children == null
                                                        ? new List<FileTree<TEntity>>()
-                                                       : gChildren;
-                thisLayerTrees.Add(thisLayerTreeNodes);
+                                                       : children;
+                thisLayerTrees.Add(thisLayerTree);
             }
             return thisLayerTrees;
         }
